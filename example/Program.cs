@@ -70,8 +70,8 @@ public static class Host
             case "pan": Gesture(new[] { ScreenPoint(a[1], a[2]) }, new[] { ScreenPoint(a[3], a[4]) }); break;
             case "pinch":
                 var c = new Vector2(Screen.width / 2f, Screen.height / 2f);
-                var d = new Vector2(200 + F(a[1]) / 2, 0);
-                Gesture(new[] { c - new Vector2(200, 0), c + new Vector2(200, 0) }, new[] { c - d, c + d });
+                var d = new Vector2(500 + F(a[1]) / 2, 0);
+                Gesture(new[] { c - new Vector2(500, 0), c + new Vector2(500, 0) }, new[] { c - d, c + d });
                 break;
             case "put": GameObject.Find(a[1]).transform.position = new Vector3(F(a[2]), F(a[3]), 0); break;
             case "load":
@@ -90,6 +90,8 @@ public static class Host
     {
         var t = g.transform;
         string s = $"{g.name} [{g.tag}] at {t.position} rot {t.eulerAngles.z:0.#} scale {t.localScale}" + (g.activeInHierarchy ? "" : " inactive");
+        var camera = g.GetComponent<Camera>();
+        if (camera != null) s += " size " + camera.orthographicSize;
         var body = g.GetComponent<Rigidbody2D>();
         if (body != null) s += " " + body.constraints;
         foreach (var j in g.GetComponents<Joint2D>())

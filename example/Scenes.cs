@@ -137,8 +137,8 @@ public static class Scenes
 
         SnapPoint(Make("Anchor", "Snap", x0, b));
         SnapPoint(Make("Anchor", "Snap", x1, b));
-        Make("Ground", "Default", x0 - 10.3f, b - 5.3f, 20, 10).AddComponent<BoxCollider2D>();
-        Make("Ground", "Default", x1 + 10.3f, b - 5.3f, 20, 10).AddComponent<BoxCollider2D>();
+        Make("Ground", "Default", x0 - 10.1f, b - 5.3f, 20, 10).AddComponent<BoxCollider2D>();
+        Make("Ground", "Default", x1 + 10.1f, b - 5.3f, 20, 10).AddComponent<BoxCollider2D>();
 
         var car = Make("Car", "Car", x0 - 2, b + 0.5f);
         car.AddComponent<Rigidbody2D>();
