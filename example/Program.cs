@@ -75,7 +75,7 @@ public static class Host
                 break;
             case "put": GameObject.Find(a[1]).transform.position = new Vector3(F(a[2]), F(a[3]), 0); break;
             case "load":
-                foreach (var j in GameObject.Find(a[1]).GetComponents<Joint2D>()) j.reactionForce = new Vector2(F(a[2]), 0);
+                foreach (var j in Engine.Objects.Where(g => g.name == a[1]).SelectMany(g => g.GetComponents<Joint2D>())) j.reactionForce = new Vector2(F(a[2]), 0);
                 break;
             case "wait": Frames(int.Parse(a[1])); return;
             case "screen": foreach (var d2 in Engine.drawn) output.WriteLine(d2); return;

@@ -31,10 +31,10 @@ public class MenuTests : Play
     {
         Click(950, 725);
         Run("wait 5");
-        Assert.True(Shown("button_style").alpha < 1);
+        Assert.True(Shown("button_style").color.a < 1);
         Run("wait 30");
         Assert.True(Shows("game_select"));
-        Assert.Equal(1, Shown("cross_style").alpha, 1);
+        Assert.Equal(1, Shown("cross_style").color.a, 1);
         Run(ModeCross);
         Assert.True(Shows("button_style"));
         Run(Credits);
@@ -81,12 +81,12 @@ public class MenuTests : Play
         PlayerPrefs.SetInt("1star", 3);
         Run(Play, Classic);
         Assert.True(Shows("star3"));
-        Assert.Equal(0.2f, Shown("level_style \"2\"").alpha, 2);
+        Assert.Equal(0.2f, Shown("level_style \"2\"").color.a, 2);
         Run(Level2);
         Assert.Equal(0, Scene);
         PlayerPrefs.SetInt("2unlocked", 1);
         Run("wait 1");
-        Assert.Equal(1, Shown("level_style \"2\"").alpha);
+        Assert.Equal(1, Shown("level_style \"2\"").color.a);
         Click(686, 281);
         Assert.True(Shows("loading_menu"));
         Assert.Equal(0, Scene);

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine, written from the scripts' calls: immediate-mode GUI. Nothing is
-// rendered; each call records what it draws (in screen pixels, top-left origin) for the host, and
-// a button or slider answers the mouse of the current frame.
+// rendered; each call records what it draws (in screen pixels, top-left origin, with GUI.color)
+// for the host, and a button or slider answers the mouse of the current frame.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -44,7 +44,7 @@ namespace UnityEngine
         static Rect Record(string kind, string what, Rect r)
         {
             r = Place(r);
-            Engine.drawing.Add(new Drawn { kind = kind, what = what, rect = r, alpha = color.a });
+            Engine.drawing.Add(new Drawn { kind = kind, what = what, rect = r, color = color });
             return r;
         }
 
