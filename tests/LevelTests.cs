@@ -96,6 +96,20 @@ public class LevelTests : Play
     }
 
     [Fact]
+    public void ANarrowScreenLetterboxesTheCameraAndTheLayout()
+    {
+        Screen.SetResolution(1600, 1200, true);
+        Level(1);
+        Assert.Equal(0.842f, Camera.main.rect.height, 3);
+        var cross = Shown("cross_style").rect;
+        Assert.Equal((1340 + 37) * 1600 / 1900f, cross.x + cross.width / 2, 1);
+        Assert.Equal((360 + 37.5f) * 1600 / 1900f + 1600 * (0.75f - 0.6315789f) / 2, cross.y + cross.height / 2, 1);
+        Run($"click {cross.x + 1} {cross.y + 1}");
+        Draw("-4 -0.5", "-1 -0.5");
+        Assert.Equal(new Vector3(-2.5f, -0.5f, 0), Beams.Single().transform.position);
+    }
+
+    [Fact]
     public void TheEndSnapsToHalfUnitsAndIsHeldToTheMaterialLength()
     {
         Level(1);
@@ -258,6 +272,8 @@ public class LevelTests : Play
         Level(1);
         Run(TutorialCross, Options, "click 945 510", "click 945 635", "click 881 760", "click 785 885");
         Assert.Equal(0.5f, GameObject.Find("Musics").GetComponent<AudioSource>().volume);
+        Camera.main.GetComponent<general>().masterMixer.GetFloat("musicVol", out float decibels);
+        Assert.Equal(-6.02f, decibels, 2);
         Assert.False(PlayerPrefs.HasKey("sound"));
         Run(Cross);
         Assert.Equal(0.5f, PlayerPrefs.GetFloat("sound"));

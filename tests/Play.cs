@@ -15,6 +15,7 @@ public abstract class Play
         Host.output = TextWriter.Null;
         Application.internetReachability = NetworkReachability.NotReachable;
         Advertisement.ready = false;
+        Screen.SetResolution(1900, 1200, true);
         Host.Start(null);
     }
 

@@ -23,7 +23,7 @@ namespace UnityEngine
 
     public class RectOffset
     {
-        public int left, right, top, bottom;
+        public int right, top;
     }
 
     public class GUIContent { }
