@@ -64,11 +64,11 @@ public static class Scenes
         music.AddComponent<Music>().music = source;
     }
 
-    static GameObject SnapPoint(GameObject g)
+    static GameObject SnapPoint(GameObject g, bool isBase)
     {
         g.AddComponent<Rigidbody2D>();
         g.AddComponent<BoxCollider2D>().size = new Vector2(0.2f, 0.2f);
-        g.AddComponent<Snap_Point>().isBase = true;
+        g.AddComponent<Snap_Point>().isBase = isBase;
         return g;
     }
 
@@ -121,7 +121,7 @@ public static class Scenes
         var bomb = Bomb();
         var beams = new GameObject[6];
         for (int i = 0; i < 6; i++) beams[i] = BeamType(i, bomb);
-        var snap = SnapPoint(Engine.Prefab("Snap"));
+        var snap = SnapPoint(Engine.Prefab("Snap"), false);
         snap.tag = "Snap";
         var grid = new GameObject("Grid");
         var mixer = new AudioMixer { name = "masterMixer" };
@@ -135,8 +135,8 @@ public static class Scenes
             ["material_gui"] = 6, ["material_gui_a"] = 6, ["stars"] = 4, ["Unlocked_thing"] = 5, ["Tutorials"] = 3, ["Ads_Results"] = 3
         });
 
-        SnapPoint(Make("Anchor", "Snap", x0, b));
-        SnapPoint(Make("Anchor", "Snap", x1, b));
+        SnapPoint(Make("Anchor", "Snap", x0, b), true);
+        SnapPoint(Make("Anchor", "Snap", x1, b), true);
         Make("Ground", "Default", x0 - 10.1f, b - 5.3f, 20, 10).AddComponent<BoxCollider2D>();
         Make("Ground", "Default", x1 + 10.1f, b - 5.3f, 20, 10).AddComponent<BoxCollider2D>();
 
