@@ -331,7 +331,8 @@ public class Beam : MonoBehaviour
     void OnMouseDrag() //ERASER
     {
         // The rename makes Remover run once, although OnMouseDrag fires every frame of the drag.
-        if (script.eraser && name != "Removed")
+        // Remover acts only in drawing mode, so the rename waits for it too.
+        if (script.eraser && script.draw && name != "Removed")
         {
             name = "Removed";
             script.Remover(gameObject, 0);

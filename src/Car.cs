@@ -43,6 +43,8 @@ public class Car : MonoBehaviour
             engine.Stop();
             motorFront.motorSpeed = 0;
             motorBack.motorSpeed = 0;
+            FrontTire.motor = motorFront;
+            BackTire.motor = motorBack;
         }
     }
 

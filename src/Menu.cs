@@ -57,6 +57,7 @@ public class Menu : MonoBehaviour
 		// missing key means this is the first run.
 		if (PlayerPrefs.HasKey ("music") == true) {												// if there was some music option saved to the disc
 			GameObject.Find("Musics").GetComponent<Music>().music.volume = PlayerPrefs.GetFloat("music");	// gets and changes the volume to the saved one
+			music_play = PlayerPrefs.GetFloat("music") != 0;										// the button shows muted when the saved volume is 0
 		} else {																				// if the game just started and there is no music option saved yet
 			GameObject.Find("Musics").GetComponent<Music>().music.volume = 1;					// sets the volume to 1
 			PlayerPrefs.SetFloat("music", 1);													// sets and saves the music to 1
@@ -116,9 +117,9 @@ public class Menu : MonoBehaviour
 			if (music_play == true) {																										// if the music's playing
 				if (GUI.Button(Rects (1600, 100, 100, 100), new GUIContent(), music)) {														// music button to disable music
 					music_play = false;																										// changes music option so can get unplayed
-					// "saved_music" is always written here before music_play can become false,
-					// because music_play starts true and only this branch clears it. That lets the
-					// unmute branch read it without a fallback.
+					// "saved_music" is always written here before music_play can become false: it
+					// starts false only when "music" was saved as 0, which only this branch writes.
+					// That lets the unmute branch read it without a fallback.
 					PlayerPrefs.SetFloat("saved_music", GameObject.Find("Musics").GetComponent<Music>().music.volume);								// saves the music's volume before muting so we can unmute the way we muted
 					PlayerPrefs.SetFloat("music", 0);																						// sets the music settings to 0
 					GameObject.Find("Musics").GetComponent<AudioSource>().volume = 0;														// mutes the music

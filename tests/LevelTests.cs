@@ -222,6 +222,18 @@ public class LevelTests : Play
         Assert.Equal(2, Snaps.Length);
         Assert.Equal("\"300/300\"", Money);
         Assert.Equal(new Vector3(-6, 0, 0), GameObject.Find("Car").transform.position);
+        Level(1, 1);
+        Draw("-4 -0.5", "-1 -0.5");
+        Run(Bin, Yes);
+        Stack(7);
+        Assert.Equal(7, Beams.Length);
+    }
+
+    // Draws a column of half-unit wood beams up from anchor (-4, -0.5), on top of any already there.
+    static void Stack(int count)
+    {
+        for (int i = Beams.Length, end = i + count; i < end; i++)
+            Draw("-4 " + (i / 2f - 0.5f), "-4 " + (i / 2f));
     }
 
     [Fact]
@@ -243,6 +255,10 @@ public class LevelTests : Play
         Level(1, 1);
         Run(Load);
         Assert.Empty(Beams);
+        Stack(5);
+        Run(Save, "key R", Load);
+        Stack(2);
+        Assert.Equal(7, Beams.Length);
     }
 
     [Fact]
@@ -252,11 +268,13 @@ public class LevelTests : Play
         Level(1, 1);
         Run("click 554 90");
         Draw("-4 -0.5", "4 -0.5");
+        Run(Save, Bin, Yes, Load);
+        Assert.True(BeamAt(0, -0.5f).is_rope);
         Run("click 164 90");
         Draw("-4 -0.5", "-1.5 1");
         Draw("-1.5 1", "1.5 1");
         Draw("1.5 1", "4 -0.5");
-        Run(Save, Bin, Yes, Load);
+        Run(Save, Yes, Bin, Yes, Load);
         Assert.True(BeamAt(0, -0.5f).is_rope);
         Assert.Equal("Anchor", BeamAt(0, -0.5f).start.name);
         Assert.Equal("Anchor", BeamAt(0, -0.5f).end.name);

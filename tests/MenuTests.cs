@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 public class MenuTests : Play
@@ -52,6 +53,9 @@ public class MenuTests : Play
         Assert.Equal(0, Find<AudioSource>("Musics").volume);
         Assert.Equal(0, PlayerPrefs.GetFloat("music"));
         Assert.Equal(1, PlayerPrefs.GetFloat("saved_music"));
+        Assert.True(Shows("nomusic"));
+        SceneManager.LoadScene(0);
+        Run("wait 2");
         Assert.True(Shows("nomusic"));
         Run(Play, MusicButton);
         Assert.Equal(1, Find<AudioSource>("Musics").volume);

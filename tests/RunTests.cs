@@ -23,7 +23,8 @@ public class RunTests : Play
     public void TheCarButtonStartsTheRunAndThePenPutsEverythingBack()
     {
         Bridge();
-        Run(Car);
+        Run(Eraser, Car, "press -2.5 -0.5", "release");
+        Assert.Equal(3, Beams.Length);
         Assert.True(Shows("Pen_Button"));
         Assert.False(GameObject.Find("Grid"));
         Assert.Equal(RigidbodyConstraints2D.None, TheCar.GetComponent<Rigidbody2D>().constraints);
@@ -36,6 +37,8 @@ public class RunTests : Play
         Assert.True(GameObject.Find("Grid"));
         Assert.Empty(Beams.SelectMany(b => b.GetComponents<Joint2D>()));
         Assert.Equal(RigidbodyConstraints2D.FreezeAll, TheCar.GetComponent<Rigidbody2D>().constraints);
+        Run("press -2.5 -0.5", "release");
+        Assert.Equal(2, Beams.Length);
     }
 
     [Fact]
@@ -213,6 +216,7 @@ public class RunTests : Play
         Assert.True(TheCar.GetComponent<Car>().engine.isPlaying);
         Run("put Car 0 -7");
         Assert.False(TheCar.GetComponent<Car>().engine.isPlaying);
+        Assert.All(TheCar.GetComponents<WheelJoint2D>(), w => Assert.Equal(0, w.motor.motorSpeed));
     }
 
     [Fact]
