@@ -144,8 +144,7 @@ public class LevelTests : Play
     {
         Level(1);
         Run(TutorialCross);
-        foreach (var y in new[] { "-0.5", "0", "0.5", "1", "1.5", "2", "2.5" }.Zip(new[] { "0", "0.5", "1", "1.5", "2", "2.5" }))
-            Draw("-4 " + y.First, "-4 " + y.Second);
+        Stack(6);
         Assert.Equal("\"0/300\"", Money);
         Run("press -4 2.5", "drag -4 3");
         Assert.Equal(Color.red, Beams.Last().GetComponent<SpriteRenderer>().color);

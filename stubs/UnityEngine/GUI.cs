@@ -35,7 +35,7 @@ namespace UnityEngine
         public static Color color = Color.white;
         internal static readonly Stack<Vector2> areas = new Stack<Vector2>();
 
-        static Rect Place(Rect r)
+        internal static Rect Place(Rect r)
         {
             var o = areas.Count > 0 ? areas.Peek() : Vector2.zero;
             return new Rect(r.x + o.x, r.y + o.y, r.width, r.height);
@@ -79,8 +79,8 @@ namespace UnityEngine
     {
         public static void BeginArea(Rect screenRect)
         {
-            var o = GUI.areas.Count > 0 ? GUI.areas.Peek() : Vector2.zero;
-            GUI.areas.Push(new Vector2(o.x + screenRect.x, o.y + screenRect.y));
+            var r = GUI.Place(screenRect);
+            GUI.areas.Push(new Vector2(r.x, r.y));
         }
 
         public static void EndArea() => GUI.areas.Pop();
