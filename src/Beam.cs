@@ -205,6 +205,7 @@ public class Beam : MonoBehaviour
             end_joint2.connectedBody = end.GetComponent<Rigidbody2D>();
             end_joint2.anchor = transform.InverseTransformPoint(end.transform.position);
             end_joint2.connectedAnchor = Vector2.zero;
+            end_joint2.breakForce = BreakForce;
 
             // Materials other than 3 and 4 keep the default spring settings.
             switch (material)

@@ -10,6 +10,7 @@ public class Music : MonoBehaviour
 		if(GameObject.Find("Musics") != null)
 		{
 			Destroy(gameObject);
+			return;
 		}
 
 		gameObject.name = "Musics";

@@ -15,7 +15,7 @@ public class Stalactite : MonoBehaviour
     
     void OnTriggerEnter2D(Collider2D collider)
     {
-        stal_copy = Instantiate(stal, spawn_pos, new Quaternion(0, 0, 0, 0));
+        stal_copy = Instantiate(stal, spawn_pos, Quaternion.identity);
 
         the_renderer.sprite = second;
         // Disabling the trigger means only one copy drops until Reset re-enables it.

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.Advertisements;
@@ -206,6 +207,15 @@ public class LevelTests : Play
         Run(Undo);
         Assert.Empty(Beams);
         Assert.Equal("\"300/300\"", Money);
+        PlayerPrefs.SetInt("17unlocked", 1);
+        Level(1, 1);
+        Run("click 554 90");
+        Draw("-4 -0.5", "4 -0.5");
+        Draw("-4 -0.5", "-1.5 1");
+        Run(Eraser, "press 0 -0.5", "release");
+        Click(1435, 85);
+        Assert.Equal(new Vector3(-1.5f, 1, 0), BeamAt(-2.75f, 0.25f).GetComponent<LineRenderer>().positions[1]);
+        Assert.Equal(new Vector3(4, -0.5f, 0), BeamAt(0, -0.5f).GetComponent<LineRenderer>().positions[1]);
     }
 
     [Fact]
@@ -273,6 +283,7 @@ public class LevelTests : Play
         Draw("-4 -0.5", "-1.5 1");
         Draw("-1.5 1", "1.5 1");
         Draw("1.5 1", "4 -0.5");
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
         Run(Save, Yes, Bin, Yes, Load);
         Assert.True(BeamAt(0, -0.5f).is_rope);
         Assert.Equal("Anchor", BeamAt(0, -0.5f).start.name);

@@ -66,7 +66,7 @@ namespace UnityEngine
 
     public class LineRenderer : Renderer
     {
-        public readonly Vector3[] positions = new Vector3[2];
+        public Vector3[] positions = new Vector3[2];
         public void SetPosition(int index, Vector3 position) => positions[index] = position;
     }
 
