@@ -38,7 +38,7 @@ public class Menu : MonoBehaviour
 		
 		height_con = (float)(Screen.height/1200.0);												// height constant
 		width_con = (float)(Screen.width/1900.0);												// width constant
-		Screenratio = (float)Screen.width/(float)Screen.height; 								// calculating the ratio of the screen
+		Screenratio = (float)Screen.width/Screen.height; 								// calculating the ratio of the screen
 		
 		// 1.5833 is the reference ratio 1900/1200. Either branch makes both constants equal, so
 		// the layout scales uniformly: at 1920x1080 both become 1080/1200 = 0.9, and at 1024x768
